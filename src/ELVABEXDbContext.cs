@@ -25,7 +25,7 @@ namespace ELVABEX.Web.API.Repository
         {
             _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
             _connectionString = _configuration["ConnectionString:SqlConnection"].ParseToText();
-            _configuration_ELVABEX = configuration ?? throw new ArgumentNullException(nameof(configuration_ELVABEX));
+            _configuration_ELVABEX = configuration_ELVABEX ?? throw new ArgumentNullException(nameof(configuration_ELVABEX));
             _connectionString_ELVABEX = _configuration_ELVABEX["ConnectionString:SqlConnection_ELVABEX"].ParseToText();
             
             _configuration_deployment = configuration_deployment ?? throw new ArgumentNullException(nameof(configuration_deployment));

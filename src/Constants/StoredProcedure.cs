@@ -99,6 +99,15 @@ namespace ELVABEX.Web.API.Repository.Constants
         public static string Get_lowbattery = "[dbo].[Get_lowbatterydata]";
         public static string Get_RouteWiseEmpDetailsInddl = "[dbo].[Proc_RouteWiseEmpInddl]";
         public static string Get_RouteVisitListRouteCandEmpCWiseIngv = "[dbo].[Proc_GetRouteVisitListRouteCandEmpCWiseIngv]";
+        public static string ChangePassword = "[dbo].[Proc_ChangePassword]";
+        public static string SearchUser = "[dbo].[Proc_SearchUser]";
+        public static string GetPanicDataByState = "[dbo].[GetPanicDataByState]";
+        public static string Getstatewisecount = "[dbo].[GetStateWiseCounts]";
+        public static string Getsitecountbystate = "[dbo].[GetStateWiseSiteCount]";
+        public static string Getrpcountbystate = "[dbo].[GetStateWiseRPCount]";
+        public static string GetLAT_LON_MAP = "[dbo].[GetLatLonForMap]";
+        public static string GetChecklistObservationscount = "[dbo].[GetChecklistObservationsCount]";
+        public static string Getrealtimeroutepath = "[dbo].[GetRealTimeRoutePath]";
 
         #region Deployment Master Module
         /// <summary>

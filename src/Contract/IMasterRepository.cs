@@ -1,9 +1,7 @@
-using ELVABEX.Web.API.Common.Common;
 using ELVABEX.Web.API.Models;
 using ELVABEX.Web.API.Models.Model.MasterModel;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static ELVABEX.Web.API.Common.Enums.WFA_Enums;
 
 namespace ELVABEX.Web.API.Repository.Contract
 {

@@ -2,7 +2,6 @@ using Dapper;
 using Microsoft.Extensions.Logging;
 using ELVABEX.Web.API.Repository.Constants;
 using ELVABEX.Web.API.Repository.Implementation;
-using ELVABEX.Web.API.Repository.SqlServices;
 using System;
 using System.Data;
 using System.Collections.Generic;

@@ -184,7 +184,7 @@ namespace ELVABEX.Web.API.Repository.Implementation
 
         public async Task<ELVABEX_routePlanModel> Submit_ELVABEX_routePlan_tbl(ELVABEX_routePlanModel model)
         {
-            model.Message = await Submit(StoredProcedure.Submit_ELVABEX_routePlan_tbl, Parameters(("@Id", model.Id, DbType.Int32), ("@RouteCode", model.RouteCode, DbType.String), ("@RouteName", model.RouteName, DbType.String), ("@RouteType", model.RouteType, DbType.Int32), ("@EmpCode", model.EmpCode, DbType.String), ("@UnitCode", model.UnitCode, DbType.String), ("@SequenceNo", model.SequenceNo, DbType.Int32)), true);
+            model.Message = await Submit(StoredProcedure.Submit_ELVABEX_routePlan_tbl, Parameters(("@RouteCode", model.RouteCode, DbType.String), ("@RouteName", model.RouteName, DbType.String), ("@RouteType", model.RouteType, DbType.Int32), ("@EmpCode", model.EmpCode, DbType.String), ("@UnitCode", model.UnitCode, DbType.String), ("@SequenceNo", model.SequenceNo, DbType.Int32)), true);
             return model;
         }
 

@@ -28,7 +28,7 @@ namespace ELVABEX.Web.API.Models.Model.MasterModel
     public class ELVABEX_FoChecklist_SubOptionModel_Response { public string Message { get; set; } }
     public class ChecklistParameterModel { public string UnitCode { get; set; } public string FromDate { get; set; } public string ToDate { get; set; } }
     public class GenerateChecklistRptModel { public string EmpCode { get; set; } public string Question { get; set; } public string Answer { get; set; } public DateTime SubmittedOn { get; set; } }
-    public class ELVABEX_routePlanModel { public int Id { get; set; } public string RouteCode { get; set; } public string RouteName { get; set; } public int RouteType { get; set; } public string EmpCode { get; set; } public string UnitCode { get; set; } public int SequenceNo { get; set; } public string Message { get; set; } }
+    public class ELVABEX_routePlanModel { public string RouteCode { get; set; } public string RouteName { get; set; } public int RouteType { get; set; } public string EmpCode { get; set; } public string UnitCode { get; set; } public int SequenceNo { get; set; } public string Message { get; set; } }
     public class Get_ELVABEX_routePlanModel { public int Id { get; set; } public string RouteCode { get; set; } public string RouteName { get; set; } public string EmpCode { get; set; } public string UnitCode { get; set; } public int SequenceNo { get; set; } }
     public class FillrouteNameInddlModel { public string RouteCode { get; set; } public string RouteName { get; set; } }
     public class FillroutewiseEmpNameInddlModel { public string EmpCode { get; set; } public string EmpName { get; set; } }

@@ -6,7 +6,7 @@ namespace ELVABEX.Web.API.Models.Entities.LoginModels
 
 namespace ELVABEX.Web.API.Models.Model.UserModel
 {
-    public class UserMaster { public int UserId { get; set; } public string UserName { get; set; } public string FullName { get; set; } public int RoleId { get; set; } }
+    public class UserMaster { public int UserId { get; set; } public string UserName { get; set; } public string FullName { get; set; } public int RoleId { get; set; } public string RefreshToken { get; set; } }
     public class PasswordChangeModel { public string UserName { get; set; } public string OldPassword { get; set; } public string NewPassword { get; set; } }
     public class UserSearchModel { public string UserName { get; set; } public int RoleId { get; set; } }
 }

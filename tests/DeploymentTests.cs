@@ -14,8 +14,8 @@ public class DeploymentTests : IClassFixture<StandIn>
     private Task<SaveInDeploymentPlanTemplateModel> Deploy(string unit, string designation, int strength, string date, string billing = "Monthly") =>
         _db.Deployment.SaveInDeploymentPlanTemplate(new SaveInDeploymentPlanTemplateModel
         {
-            Month = "March", Year = 2026, CompanyCode = "C1", Client = "Bank", UnitCode = unit, UnitName = unit + " site", DeployedDesignation = designation,
-            DeployedStrength = strength, TotalStrength = strength, DeploymentDate = DateTime.Parse(date), BillingTypeName = billing, DeployedBranch = "Pune"
+            Month = "March", Year = 2026, UnitCode = unit, UnitName = unit + " site", DeployedDesignation = designation,
+            DeployedStrength = strength, DeploymentDate = DateTime.Parse(date), BillingTypeName = billing
         });
 
     [Fact]

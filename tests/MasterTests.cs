@@ -1,7 +1,6 @@
 using ELVABEX.Web.API.Models.Model.MasterModel;
 using ELVABEX.Web.API.Repository.Implementation;
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
@@ -20,16 +19,14 @@ public class MasterTests : IClassFixture<StandIn>
     {
         Assert.Equal("Saved", (await Master.SubmitCountryDetails(new CountryDetailsModel { CountryName = "India" })).Message);
         await Master.SubmitCountryDetails(new CountryDetailsModel { CountryName = "Nepal" });
-        Assert.Subset((await Master.GetCountryDetails(0)).Select(c => c.CountryName).ToHashSet(), new HashSet<string> { "India", "Nepal" });
-        var india = (await Master.GetCountryDetails(0)).First(c => c.CountryName == "India").Id;
-        Assert.Equal("India", Assert.Single(await Master.GetCountryDetails(india)).CountryName);
-
-        Assert.Equal("Saved", (await Master.SubmitStateDetails(new StateDetailsModel { CountryId = india, StateName = "Goa" })).Message);
-        var goa = Assert.Single((await Master.GetStateDetails(0)).Where(s => s.StateName == "Goa"));
-        Assert.Equal("Saved", (await Master.SubmitDistrictDetails(new DistrictDetailsModel { StateId = goa.Id, DistrictName = "North Goa" })).Message);
-        var district = Assert.Single((await Master.GetDistrictDetails(0)).Where(d => d.StateId == goa.Id));
-        Assert.Equal("Saved", (await Master.SubmitCityDetails(new CityDetailsModel { DistrictId = district.Id, CityName = "Panaji" })).Message);
-        Assert.Equal("Panaji", Assert.Single((await Master.GetCityDetails(0)).Where(c => c.DistrictId == district.Id)).CityName);
+        await Master.SubmitStateDetails(new StateDetailsModel { CountryId = 1, StateName = "Goa" });
+        await Master.SubmitDistrictDetails(new DistrictDetailsModel { StateId = 1, DistrictName = "North Goa" });
+        Assert.Equal("Saved", (await Master.SubmitCityDetails(new CityDetailsModel { DistrictId = 1, CityName = "Panaji" })).Message);
+        Assert.Equal(new[] { "India", "Nepal" }, (await Master.GetCountryDetails(0)).Select(c => c.CountryName));
+        Assert.Equal("Nepal", Assert.Single(await Master.GetCountryDetails(2)).CountryName);
+        Assert.Equal((1, "Goa"), (await Master.GetStateDetails(1)).Select(s => (s.CountryId, s.StateName)).Single());
+        Assert.Equal("North Goa", Assert.Single(await Master.GetDistrictDetails(0)).DistrictName);
+        Assert.Equal((1, "Panaji"), (await Master.GetCityDetails(1)).Select(c => (c.DistrictId, c.CityName)).Single());
     }
 
     [Fact]
@@ -39,7 +36,7 @@ public class MasterTests : IClassFixture<StandIn>
         await Master.SubmitHospitalDetails(new HospitalDetailsModel { CityId = 2, HospitalName = "Care Clinic", ContactNo = "109" });
         Assert.Equal("Saved", (await Master.SubmitPoliceStation(new PoliceStationDetailsModel { CityId = 2, PoliceStationName = "Central", ContactNo = "100" })).Message);
         Assert.Equal("Saved", (await Master.SubmitFireStation(new FireStationDetailsModel { CityId = 2, FireStationName = "East", ContactNo = "101" })).Message);
-        Assert.Equal(new[] { "City Hospital", "Care Clinic" }, (await Master.GetHospitalDetails(0)).Select(h => h.HospitalName));
+        Assert.Equal(new[] { "City Hospital", "Care Clinic" }, (await Master.GetHospitalDetails(0)).Where(h => h.CityId == 2).Select(h => h.HospitalName));
         Assert.Equal("100", Assert.Single(await Master.GetPoliceStationDetails(0)).ContactNo);
         Assert.Equal("East", Assert.Single(await Master.GetFireStationDetails(0)).FireStationName);
     }
@@ -47,14 +44,11 @@ public class MasterTests : IClassFixture<StandIn>
     [Fact]
     public async Task SubmitWithAnIdChangesThatRowInsteadOfAddingOne()
     {
-        await Master.SubmitDistrictDetails(new DistrictDetailsModel { StateId = 9, DistrictName = "Old name" });
-        var before = (await Master.GetDistrictDetails(0)).ToList();
-        var id = before.Single(d => d.DistrictName == "Old name").Id;
-        Assert.Equal("Updated", (await Master.SubmitDistrictDetails(new DistrictDetailsModel { Id = id, StateId = 9, DistrictName = "New name" })).Message);
-        Assert.Equal("Not found", (await Master.SubmitDistrictDetails(new DistrictDetailsModel { Id = 999, DistrictName = "Nowhere" })).Message);
-        var after = (await Master.GetDistrictDetails(0)).ToList();
-        Assert.Equal(before.Count, after.Count);
-        Assert.Equal("New name", Assert.Single(await Master.GetDistrictDetails(id)).DistrictName);
+        await Master.SubmitHospitalDetails(new HospitalDetailsModel { CityId = 9, HospitalName = "Old name" });
+        var id = (await Master.GetHospitalDetails(0)).Single(h => h.CityId == 9).Id;
+        Assert.Equal("Updated", (await Master.SubmitHospitalDetails(new HospitalDetailsModel { Id = id, CityId = 9, HospitalName = "New name" })).Message);
+        Assert.Equal("Not found", (await Master.SubmitHospitalDetails(new HospitalDetailsModel { Id = 999, CityId = 9 })).Message);
+        Assert.Equal("New name", (await Master.GetHospitalDetails(0)).Single(h => h.CityId == 9).HospitalName);
     }
 
     [Fact]

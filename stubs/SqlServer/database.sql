@@ -71,11 +71,7 @@ SELECT CASE WHEN changes() = 1 THEN 'Saved' WHEN trim(coalesce(@BDPersonName, ''
   ELSE 'BD person name already exists' END AS "@Message";
 
 -- PROCEDURE [dbo].[Proc_SaveDeploymentPlanTemplate]
-INSERT INTO deployment (Month, Year, CompanyCode, CompanyName, ClientBranchCode, ClientBranchName, NatureOfClientName, Client, DepartmentName,
-  GOMApproved, PosApproved, BDPersonName, DeploymentDate, TotalStrength, DutyHours, MonthlyDeployedInDays, RatesApprovedByBilling, BillingTypeName,
-  Remark, DocURL, DeployedBranch, DeployedDesignation, DeployedStrength, CreatedBy, WagesStructrual, IndustryType, LeadClosedBy, TakingOverFromAgency,
-  UnitCode, UnitName)
-VALUES (@Month, @Year, @CompanyCode, @CompanyName, @ClientBranchCode, @ClientBranchName, @NatureOfClientName, @Client, @DepartmentName,
+INSERT INTO deployment VALUES (NULL, @Month, @Year, @CompanyCode, @CompanyName, @ClientBranchCode, @ClientBranchName, @NatureOfClientName, @Client, @DepartmentName,
   @GOMApproved, @PosApproved, @BDPersonName, @DeploymentDate, @TotalStrength, @DutyHours, @MonthlyDeployedInDays, @RatesApprovedByBilling, @BillingTypeName,
   @Remark, @DocURL, @DeployedBranch, @DeployedDesignation, @DeployedStrength, @CreatedBy, @WagesStructrual, @IndustryType, @LeadClosedBy, @TakingOverFromAgency,
   @UnitCode, @UnitName);
@@ -93,9 +89,7 @@ SELECT d.Month, d.Year, d.UnitCode, d.UnitName, d.DeployedDesignation, sum(d.Dep
 FROM deployment d WHERE d.Month = @Month AND d.Year = @Year AND d.UnitCode = @UnitCode GROUP BY d.DeployedDesignation;
 
 -- PROCEDURE [dbo].[Proc_SaveInWithdrawlDeploymentPlanTemplate]
-INSERT INTO withdrawal (Month, Year, CompanyCode, CompanyName, BranchCode, BranchName, ClientCode, ClientName, UnitCode, UnitName, WithDrawType,
-  WithDrawDate, HandlingOverAgency, ReasonForWithdrawl, WithdrawlBranch, DesiCode, WithdrawlDesignation, Strength, Remarks, CreatedBy)
-VALUES (@Month, @Year, @CompanyCode, @CompanyName, @BranchCode, @BranchName, @ClientCode, @ClientName, @UnitCode, @UnitName, @WithDrawType,
+INSERT INTO withdrawal VALUES (NULL, @Month, @Year, @CompanyCode, @CompanyName, @BranchCode, @BranchName, @ClientCode, @ClientName, @UnitCode, @UnitName, @WithDrawType,
   @WithDrawDate, @HandlingOverAgency, @ReasonForWithdrawl, @WithdrawlBranch, @DesiCode, @WithdrawlDesignation, @Strength, @Remarks, @CreatedBy);
 SELECT 'Withdrawn ' || @Strength || ' ' || @WithdrawlDesignation || ' from ' || @UnitCode AS "@Message";
 
@@ -115,43 +109,43 @@ SELECT CASE WHEN changes() = 0 THEN 'Ticket not found' ELSE 'Ticket ' || @Ticket
 -- PROCEDURE [dbo].[proc_GetCountryDetails]
 SELECT Id, CountryName FROM country WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitCountry]
-INSERT INTO country (CountryName) SELECT @CountryName WHERE @Id = 0;
+INSERT INTO country SELECT NULL, @CountryName WHERE @Id = 0;
 UPDATE country SET CountryName = @CountryName WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 -- PROCEDURE [dbo].[proc_GetStateDetails]
 SELECT Id, CountryId, StateName FROM state WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitState]
-INSERT INTO state (CountryId, StateName) SELECT @CountryId, @StateName WHERE @Id = 0;
+INSERT INTO state SELECT NULL, @CountryId, @StateName WHERE @Id = 0;
 UPDATE state SET CountryId = @CountryId, StateName = @StateName WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 -- PROCEDURE [dbo].[proc_GetDistrictDetails]
 SELECT Id, StateId, DistrictName FROM district WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitDistrict]
-INSERT INTO district (StateId, DistrictName) SELECT @StateId, @DistrictName WHERE @Id = 0;
+INSERT INTO district SELECT NULL, @StateId, @DistrictName WHERE @Id = 0;
 UPDATE district SET StateId = @StateId, DistrictName = @DistrictName WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 -- PROCEDURE [dbo].[proc_GetCityDetails]
 SELECT Id, DistrictId, CityName FROM city WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitCity]
-INSERT INTO city (DistrictId, CityName) SELECT @DistrictId, @CityName WHERE @Id = 0;
+INSERT INTO city SELECT NULL, @DistrictId, @CityName WHERE @Id = 0;
 UPDATE city SET DistrictId = @DistrictId, CityName = @CityName WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 -- PROCEDURE [dbo].[proc_GetHospitalDetails]
 SELECT Id, CityId, HospitalName, ContactNo FROM hospital WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitHospital]
-INSERT INTO hospital (CityId, HospitalName, ContactNo) SELECT @CityId, @HospitalName, @ContactNo WHERE @Id = 0;
+INSERT INTO hospital SELECT NULL, @CityId, @HospitalName, @ContactNo WHERE @Id = 0;
 UPDATE hospital SET CityId = @CityId, HospitalName = @HospitalName, ContactNo = @ContactNo WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 -- PROCEDURE [dbo].[proc_GetPoliceStationDetails]
 SELECT Id, CityId, PoliceStationName, ContactNo FROM policestation WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitPoliceStation]
-INSERT INTO policestation (CityId, PoliceStationName, ContactNo) SELECT @CityId, @PoliceStationName, @ContactNo WHERE @Id = 0;
+INSERT INTO policestation SELECT NULL, @CityId, @PoliceStationName, @ContactNo WHERE @Id = 0;
 UPDATE policestation SET CityId = @CityId, PoliceStationName = @PoliceStationName, ContactNo = @ContactNo WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 -- PROCEDURE [dbo].[proc_GetFireStationDetails]
 SELECT Id, CityId, FireStationName, ContactNo FROM firestation WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_SubmitFireStation]
-INSERT INTO firestation (CityId, FireStationName, ContactNo) SELECT @CityId, @FireStationName, @ContactNo WHERE @Id = 0;
+INSERT INTO firestation SELECT NULL, @CityId, @FireStationName, @ContactNo WHERE @Id = 0;
 UPDATE firestation SET CityId = @CityId, FireStationName = @FireStationName, ContactNo = @ContactNo WHERE Id = @Id;
 SELECT CASE WHEN @Id = 0 THEN 'Saved' WHEN changes() = 0 THEN 'Not found' ELSE 'Updated' END AS "@Message";
 
@@ -165,18 +159,18 @@ SELECT Id, DesignationName FROM designation WHERE @Id = 0 OR Id = @Id ORDER BY I
 SELECT Id, DepartmentName FROM department WHERE @Id = 0 OR Id = @Id ORDER BY Id;
 
 -- PROCEDURE [dbo].[Proc_ELVABEX_punchInOut_tbl]
-INSERT INTO punch (EmpCode, PunchType, Latitude, Longitude, PunchTime) VALUES (@EmpCode, @PunchType, @Latitude, @Longitude, datetime('now'));
+INSERT INTO punch VALUES (@EmpCode, @PunchType, @Latitude, @Longitude, datetime('now'));
 SELECT 'Punch ' || @PunchType || ' recorded' AS "@Message";
 -- PROCEDURE [dbo].[Proc_ELVABEX_getTodayPunchInStatus]
 SELECT EmpCode, PunchType, PunchTime FROM punch WHERE EmpCode = @EmpCode AND date(PunchTime) = date('now') ORDER BY rowid;
 -- PROCEDURE [dbo].[Proc_ELVABEX_realTimeTracking_tbl]
-INSERT INTO tracking (EmpCode, Latitude, Longitude, BatteryPercentage, TrackedOn) VALUES (@EmpCode, @Latitude, @Longitude, @BatteryPercentage, datetime('now'));
+INSERT INTO tracking VALUES (@EmpCode, @Latitude, @Longitude, @BatteryPercentage, datetime('now'));
 SELECT 'Location saved' AS "@Message";
 
 -- PROCEDURE [dbo].[Proc_ELVABEX_getPanicMaster_tbl]
 SELECT Id, EmpCode, UnitCode, Remark, CreatedOn FROM panic WHERE UnitCode = @UnitCode ORDER BY Id;
 -- PROCEDURE [dbo].[Proc_ELVABEX_postInPanicMaster_tbl]
-INSERT INTO panic (EmpCode, UnitCode, Latitude, Longitude, Remark, CreatedOn) VALUES (@EmpCode, @UnitCode, @Latitude, @Longitude, @Remark, datetime('now'));
+INSERT INTO panic VALUES (NULL, @EmpCode, @UnitCode, @Latitude, @Longitude, @Remark, datetime('now'));
 SELECT 'Panic alert raised' AS "@Message";
 
 -- PROCEDURE [dbo].[Proc_ELVABEX_getAllChecklistData]
@@ -184,15 +178,14 @@ SELECT c.ChecklistId, c.Question FROM checklist c JOIN unit u ON u.ClientCode = 
 -- PROCEDURE [dbo].[Proc_CheckListSubmited]
 SELECT EXISTS (SELECT 1 FROM checklistanswer WHERE EmpCode = @EmpCode AND UnitCode = @UnitCode AND date(SubmittedOn) = date('now')) AS IsSubmitted;
 -- PROCEDURE [dbo].[Proc_ELVABEX_Fo_ChecklistOptionSubmission_tbl]
-INSERT INTO checklistanswer (EmpCode, UnitCode, ChecklistId, Answer, SubmittedOn)
-SELECT value ->> 'EmpCode', value ->> 'UnitCode', value ->> 'ChecklistId', value ->> 'Answer', datetime('now') FROM json_each(@Json);
+INSERT INTO checklistanswer SELECT value ->> 'EmpCode', value ->> 'UnitCode', value ->> 'ChecklistId', value ->> 'Answer', datetime('now') FROM json_each(@Json);
 SELECT changes() || ' answers saved' AS "@Message";
 -- PROCEDURE [dbo].[Proc_ELVABEX_GenerateChecklistReports]
 SELECT a.EmpCode, c.Question, a.Answer, a.SubmittedOn FROM checklistanswer a JOIN checklist c ON c.ChecklistId = a.ChecklistId
 WHERE a.UnitCode = @UnitCode AND date(a.SubmittedOn) BETWEEN @FromDate AND @ToDate ORDER BY a.rowid;
 
 -- PROCEDURE [dbo].[Proc_ELVABEX_routePlan_tbl]
-INSERT INTO routeplan (RouteCode, RouteName, RouteType, EmpCode, UnitCode, SequenceNo) VALUES (@RouteCode, @RouteName, @RouteType, @EmpCode, @UnitCode, @SequenceNo);
+INSERT INTO routeplan VALUES (NULL, @RouteCode, @RouteName, @RouteType, @EmpCode, @UnitCode, @SequenceNo);
 SELECT 'Route plan saved with Id ' || last_insert_rowid() AS "@Message";
 -- PROCEDURE [dbo].[Get_ELVABEX_routeDetailById]
 SELECT Id, RouteCode, RouteName, EmpCode, UnitCode, SequenceNo FROM routeplan WHERE Id = @Id;
@@ -208,7 +201,7 @@ SELECT * FROM routevisit WHERE RouteCode = @RouteCode ORDER BY EmpCode, Sequence
 SELECT * FROM routevisit WHERE RouteCode = @RouteCode AND EmpCode = @EmpCode ORDER BY SequenceNo;
 
 -- PROCEDURE [dbo].[Proc_ELVABEX_visitPlan_tbl]
-INSERT INTO visitplan (EmpCode, UnitCode, VisitDate) VALUES (@EmpCode, @UnitCode, @VisitDate);
+INSERT INTO visitplan VALUES (NULL, @EmpCode, @UnitCode, @VisitDate);
 SELECT 'Visit plan saved with Id ' || last_insert_rowid() AS "@Message";
 -- PROCEDURE [dbo].[proc_CreatevisitPlan_Diversion]
 INSERT INTO diversion (VisitPlanId, UnitCode, Reason) SELECT Id, @UnitCode, @Reason FROM visitplan WHERE Id = @VisitPlanId;
@@ -226,7 +219,7 @@ SELECT r.RouteCode, u.UnitCode, u.UnitName FROM routeplan r JOIN unit u ON u.Uni
 WHERE r.EmpCode = @EmpCode ORDER BY (u.Latitude - t.Latitude) * (u.Latitude - t.Latitude) + (u.Longitude - t.Longitude) * (u.Longitude - t.Longitude);
 
 -- PROCEDURE [dbo].Proc_ELVABEX_foSiteVisit_tbl
-INSERT INTO sitevisit (EmpCode, UnitCode, Latitude, Longitude, Remark, VisitedOn) VALUES (@EmpCode, @UnitCode, @Latitude, @Longitude, @Remark, datetime('now'));
+INSERT INTO sitevisit VALUES (NULL, @EmpCode, @UnitCode, @Latitude, @Longitude, @Remark, datetime('now'));
 SELECT 'Site visit ' || last_insert_rowid() || ' saved' AS "@Message";
 -- PROCEDURE [dbo].[Proc_ELVABEX_OBTEROBankSiteVisitePoints_tbl]
 SELECT UnitCode, UnitName, Latitude, Longitude FROM unit WHERE CompanyCode = @CompanyCode AND ClientCode = @ClientCode ORDER BY UnitCode;
@@ -235,7 +228,7 @@ SELECT v.VisitId, e.EmpName, u.UnitName, v.Remark, v.VisitedOn FROM sitevisit v 
 LEFT JOIN unit u ON u.UnitCode = v.UnitCode WHERE v.VisitId = @VisitId;
 
 -- PROCEDURE [dbo].Proc_ELVABEX_CreateLogInCred_TypeTbl
-INSERT INTO credential (UserName, UserPass, EmpCode) SELECT value ->> 'UserName', value ->> 'UserPass', value ->> 'EmpCode' FROM json_each(@Json);
+INSERT INTO credential SELECT value ->> 'UserName', value ->> 'UserPass', value ->> 'EmpCode' FROM json_each(@Json);
 SELECT changes() || ' log-ins created' AS "@Message";
 -- PROCEDURE [dbo].Proc_ELVABEX_GetCredDetailsData
 SELECT c.UserName, c.EmpCode, e.EmpName FROM credential c LEFT JOIN employee e ON e.EmpCode = c.EmpCode WHERE c.UserName = @UserName AND c.UserPass = @UserPass;
@@ -243,7 +236,7 @@ SELECT c.UserName, c.EmpCode, e.EmpName FROM credential c LEFT JOIN employee e O
 -- PROCEDURE [dbo].[Proc_GetELVABEX_Menu_tbl]
 SELECT MenuId, MenuName, Url FROM menu ORDER BY MenuId;
 -- PROCEDURE [dbo].[Proc_SubmitIn_ELVABEX_MenuTbl]
-INSERT INTO menu (MenuName, Url) VALUES (@MenuName, @Url);
+INSERT INTO menu VALUES (NULL, @MenuName, @Url);
 SELECT 'Menu saved' AS "@Message";
 -- PROCEDURE [dbo].[proc_ELVABEX_GETROLE]
 SELECT RoleId, RoleName FROM role ORDER BY RoleId;

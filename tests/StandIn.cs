@@ -18,11 +18,9 @@ public class StandIn
     public StandIn()
     {
         _connectionString = $"Server=127.0.0.1,{new SqlServer.Server(0).Port};Database=ELVABEX;User Id=app;Password=app;Encrypt=false";
-        var settings = new Dictionary<string, string>();
-        foreach (var key in new[] { "SqlConnection", "SqlConnection_ELVABEX", "SqlConnection_Deploy", "SqlConnection_PriceRevision" })
-            settings["ConnectionString:" + key] = _connectionString;
-        var configuration = new ConfigurationBuilder().AddInMemoryCollection(settings).Build();
-        var dbContext = new ELVABEXDbContext(configuration, configuration, configuration, configuration);
+        // Each argument gets a configuration holding only its own key, so a connection read from the wrong one fails.
+        IConfiguration Config(string key) => new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string> { ["ConnectionString:" + key] = _connectionString }).Build();
+        var dbContext = new ELVABEXDbContext(Config("SqlConnection_ELVABEX"), Config("SqlConnection"), Config("SqlConnection_Deploy"), Config("SqlConnection_PriceRevision"));
         Deployment = new DeploymentMAsterRepository(dbContext, NullLogger<MasterRepository>.Instance);
         Master = new MasterRepository(dbContext, NullLogger<MasterRepository>.Instance);
         Users = new UserRepository(dbContext, NullLogger<UserRepository>.Instance);

@@ -309,10 +309,7 @@ namespace SqlServer
                 w.Write((byte)0xD1);
                 for (int i = 0; i < columns.Length; i++) WriteValue(w, types[i], row[i], false);
             }
-            w.Write(doneInProc);
-            w.Write((ushort)0x11);
-            w.Write((ushort)0xC1);
-            w.Write((long)rows.Count);
+            Done(buffer, doneInProc, 0x11, rows.Count);
         }
 
         private static void WriteValue(BinaryWriter w, byte type, object value, bool plp)

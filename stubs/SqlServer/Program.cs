@@ -326,7 +326,7 @@ namespace SqlServer
             {
                 var text = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
                 var bytes = Encoding.Unicode.GetBytes(text.Length > 4000 ? text.Substring(0, 4000) : text);
-                if (plp) { w.Write((ulong)bytes.Length); w.Write(bytes.Length); w.Write(bytes); w.Write(0); }
+                if (plp) { w.Write((ulong)bytes.Length); if (bytes.Length > 0) { w.Write(bytes.Length); w.Write(bytes); } w.Write(0); }
                 else { w.Write((ushort)bytes.Length); w.Write(bytes); }
             }
         }

@@ -45,7 +45,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             {
                 // The exception is logged with the method name, and then the same exception
                 // propagates to the caller.
-                _logger.LogError(ex, "Exception DeploymentMAsterRepository.GetDepartmentDetails", new object[0]);
+                _logger.LogError(ex, "Exception DeploymentMAsterRepository.GetDepartmentDetails");
                 // A bare throw rethrows the exception with its original stack trace after it is
                 // logged. Callers therefore see database errors as exceptions and never as an
                 // empty list.
@@ -66,7 +66,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.GetDutyHoursDetailsInddl", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.GetDutyHoursDetailsInddl");
                 throw;
             }
         }
@@ -84,7 +84,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.GetDeploymentDays", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.GetDeploymentDays");
                 throw;
             }
         }
@@ -122,7 +122,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.SaveInDeploymentPlanTemplate", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.SaveInDeploymentPlanTemplate");
                 throw;
             }
         }
@@ -144,7 +144,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.BDPersonNamelst", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.BDPersonNamelst");
                 throw;
             }
         }
@@ -162,7 +162,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.BDPersonNamelst", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.BDPersonNamelst");
                 throw;
             }
         }
@@ -180,7 +180,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.BillingTypelst", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.BillingTypelst");
                 throw;
             }
         }
@@ -198,7 +198,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.CompanyMstlst", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.CompanyMstlst");
                 throw;
             }
         }
@@ -219,7 +219,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.BranchMstlst", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.BranchMstlst");
                 throw;
             }
         }
@@ -237,7 +237,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.Desiglst", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.Desiglst");
                 throw;
             }
         }
@@ -309,7 +309,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.SaveInDeploymentPlanTemplate", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.SaveInDeploymentPlanTemplate");
                 throw;
             }
         }
@@ -328,7 +328,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.GetDeploymentPlanTemplateDataINgv", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.GetDeploymentPlanTemplateDataINgv");
                 throw;
             }
         }
@@ -381,7 +381,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.WithdrawlDeploymentPlanTemplate", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.WithdrawlDeploymentPlanTemplate");
                 throw;
             }
         }
@@ -405,7 +405,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.RptShowDeploymentData", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.RptShowDeploymentData");
                 throw;
             }
         }
@@ -429,7 +429,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.RptShowDateWiseWithdrawlDeployment", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.RptShowDateWiseWithdrawlDeployment");
                 throw;
             }
         }
@@ -451,7 +451,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.GetClientUnitnameCompanyBranchWise", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.GetClientUnitnameCompanyBranchWise");
                 throw;
             }
         }
@@ -473,7 +473,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.ShowUnitWiseHRMSDataForWithdraw", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.ShowUnitWiseHRMSDataForWithdraw");
                 throw;
             }
         }
@@ -496,7 +496,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.GetTicketDetailsDataOnFieldOfficerApp", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.GetTicketDetailsDataOnFieldOfficerApp");
                 throw;
             }
         }
@@ -531,7 +531,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository.FieldOfficerUpdateTicket", new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository.FieldOfficerUpdateTicket");
                 throw;
             }
         }

@@ -44,7 +44,7 @@ namespace ELVABEX.Web.API.Repository.Implementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception MasterRepository." + method, new object[0]);
+                _logger.LogError(ex, "Exception MasterRepository." + method);
                 throw;
             }
         }

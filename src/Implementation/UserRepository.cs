@@ -32,7 +32,7 @@ namespace ELVABEX.Web.API.Repository.Implementation
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, "Exception UserRepository." + method, new object[0]);
+                _logger.LogError(ex, "Exception UserRepository." + method);
                 throw;
             }
         }

@@ -107,7 +107,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
                 {
                     // The rows this returns are not used. Only the @Message output parameter
                     // carries the outcome back to the caller.
-                    var countrylst = await connection.QueryAsync<SaveBDPersonModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
+                    await connection.QueryAsync<SaveBDPersonModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
                     // Output parameters are filled only once the procedure has finished and its
                     // results have been read, so this read has to come after the awaited query.
                     // Moving it earlier would return null.
@@ -296,7 +296,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
                     // Any rows the procedure selects are discarded. Success or failure is reported
                     // only through @Message, so callers must inspect model.Message and not the
                     // returned rows.
-                    var countrylst = await connection.QueryAsync<SaveInDeploymentPlanTemplateModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
+                    await connection.QueryAsync<SaveInDeploymentPlanTemplateModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
                     // The message is read only after the awaited call has completed, because SQL
                     // Server sends output parameter values after the result rows. Read earlier, it
                     // would still be unset.
@@ -322,8 +322,8 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
                 var parameters = new DynamicParameters();
                 using (IDbConnection connection = _dbContext.CreateConnectionDeployment())
                 {
-                    var Desiglst = await connection.QueryAsync<GetDeploymentPlanDataINgvModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
-                    return Desiglst.ToList();
+                    var DeploymentPlanlst = await connection.QueryAsync<GetDeploymentPlanDataINgvModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
+                    return DeploymentPlanlst.ToList();
                 }
             }
             catch (Exception ex)
@@ -369,7 +369,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
                 {
                     // The selected rows are ignored. The withdrawal result reaches the caller only
                     // through the Message property.
-                    var countrylst = await connection.QueryAsync<WithdrawlDeploymentModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
+                    await connection.QueryAsync<WithdrawlDeploymentModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
                     // This output parameter is only valid after the query has completed. The same
                     // read-after-await order applies as in the other save methods.
                     model.Message = parameters.Get<string>("@Message");
@@ -519,7 +519,7 @@ namespace ELVABEX.Web.API.Repository.DeploymentImplementation
                 {
                     // Only @Message tells the caller whether the ticket changed. The model comes
                     // back with just Message overwritten.
-                    var countrylst = await connection.QueryAsync<FieldOfficerUpdateTicketModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
+                    await connection.QueryAsync<FieldOfficerUpdateTicketModel>(procedureName, parameters, commandType: CommandType.StoredProcedure);
                     // The message is read after the awaited query, which is the point where output
                     // parameters are available. The returned rows themselves are not used.
                     model.Message = parameters.Get<string>("@Message");

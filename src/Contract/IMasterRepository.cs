@@ -129,7 +129,7 @@ namespace ELVABEX.Web.API.Repository.Contract
         #endregion
 
         #region ELVABEX_GetFillroutewiseEmpNameInddl
-        Task<IEnumerable<FillroutewiseEmpNameInddlModel>> Get_routewiseEmpNameInddl(string rrouteCode);
+        Task<IEnumerable<FillroutewiseEmpNameInddlModel>> Get_routewiseEmpNameInddl(string routeCode);
         #endregion
 
         #region ELVABEX_Get_ShowRouteVisitdataIngv

@@ -143,7 +143,7 @@ namespace ELVABEX.Web.API.Repository.Implementation
 
         public Task<IEnumerable<FillrouteNameInddlModel>> Get_routeNameInddl(int Type) => Query<FillrouteNameInddlModel>(StoredProcedure.Get_routeNameInddl, Parameters(("@Type", Type, DbType.Int32)));
 
-        public Task<IEnumerable<FillroutewiseEmpNameInddlModel>> Get_routewiseEmpNameInddl(string rrouteCode) => Query<FillroutewiseEmpNameInddlModel>(StoredProcedure.Get_routewiseEmpNameInddl, Parameters(("@RouteCode", rrouteCode, DbType.String)));
+        public Task<IEnumerable<FillroutewiseEmpNameInddlModel>> Get_routewiseEmpNameInddl(string routeCode) => Query<FillroutewiseEmpNameInddlModel>(StoredProcedure.Get_routewiseEmpNameInddl, Parameters(("@RouteCode", routeCode, DbType.String)));
 
         public Task<IEnumerable<ShowRouteVisitdataIngvModel>> Get_ShowRouteVisitdataIngv(int Id) => Query<ShowRouteVisitdataIngvModel>(StoredProcedure.Get_ShowRouteVisitdataIngv, Parameters(("@Id", Id, DbType.Int32)));
 
